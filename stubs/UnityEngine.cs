@@ -203,7 +203,8 @@ namespace UnityEngine
 
 		public static void Run (float seconds)
 		{
-			for (int frame = 0; frame < Math.Max (1, (int)Math.Ceiling (seconds / FrameLength)); frame++) {
+			int frames = Math.Max (1, (int)Math.Ceiling (seconds / FrameLength));
+			for (int frame = 0; frame < frames; frame++) {
 				Time.deltaTime = FrameLength * Time.timeScale;
 				clock += Time.deltaTime;
 				Time.timeSinceLevelLoad += Time.deltaTime;
