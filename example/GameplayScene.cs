@@ -38,6 +38,21 @@ public static class GameplayScene
 		return new CameraAngles { LeftCamera = o [0], RightCamera = o [1], FrontCameraReverse = o [2], TopCamera = o [3], FrontCameraForward = o [4], BackCamera = o [5] };
 	}
 
+	/// <summary>A task: its PlayerConfig object, whose one child is the start point, and its parking spot.</summary>
+	static GameObject MakeTask<T> (string name, GameObject parent, PlayerName player, Vector3 start, float startYaw, Vector3 spot) where T : MonoBehaviour, new()
+	{
+		GameObject task = Make (name, parent, false);
+		PlayerConfig config = Make ("Player", task).AddComponent<PlayerConfig> ();
+		config.gameObject.AddComponent<T> ();
+		config.m_playerName = player;
+		config.hasPlayerStartingPoint = true;
+		Transform startPoint = Make ("Start", config.gameObject).transform;
+		startPoint.position = start;
+		startPoint.eulerAngles = new Vector3 (0, startYaw, 0);
+		Make ("Spot", task).AddComponent<ParkingController> ().transform.position = spot;
+		return task;
+	}
+
 	static void Build ()
 	{
 		// Canvas with the level UI; the vehicle controls come first so that their scripts start first.
@@ -140,21 +155,8 @@ public static class GameplayScene
 		gc.m_levelController._timerScript = ui._timer;
 		gc.m_levelController.levels = new Level[LevelTime.Length];
 		for (int l = 0; l < LevelTime.Length; l++) {
-			GameObject soldierTask = Make ("SoldierTask", game, false);
-			PlayerConfig soldierConfig = Make ("Player", soldierTask).AddComponent<PlayerConfig> ();
-			soldierConfig.gameObject.AddComponent<SoldierMoveTaskController> ();
-			soldierConfig.hasPlayerStartingPoint = true;
-			Make ("Start", soldierConfig.gameObject).transform.position = new Vector3 (0, 0, -10);
-			Make ("Spot", soldierTask).AddComponent<ParkingController> ();
-			GameObject drivingTask = Make ("DrivingTask", game, false);
-			PlayerConfig drivingConfig = Make ("Player", drivingTask).AddComponent<PlayerConfig> ();
-			drivingConfig.gameObject.AddComponent<DrivingTaskController> ();
-			drivingConfig.m_playerName = PlayerName.Van;
-			drivingConfig.hasPlayerStartingPoint = true;
-			Make ("Start", drivingConfig.gameObject).transform.eulerAngles = new Vector3 (0, 270, 0);
-			GameObject spot = Make ("Spot", drivingTask);
-			spot.AddComponent<ParkingController> ();
-			spot.transform.position = new Vector3 (20, 0, 30);
+			GameObject soldierTask = MakeTask<SoldierMoveTaskController> ("SoldierTask", game, PlayerName.Soldier, new Vector3 (0, 0, -10), 0, new Vector3 ());
+			GameObject drivingTask = MakeTask<DrivingTaskController> ("DrivingTask", game, PlayerName.Van, new Vector3 (), 270, new Vector3 (20, 0, 30));
 			gc.m_levelController.levels [l] = new Level { Tasks = new [] { soldierTask, drivingTask } };
 		}
 
