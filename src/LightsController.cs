@@ -59,8 +59,8 @@ public class LightsController : MonoBehaviour {
 		StartCoroutine (IndicatorBlink (IndicatorRightLight, shouldTurnOn, IndicatorType.Both));
 	}
 	/// <summary>
-	/// Each blink loop runs until a later call changes _indicatorType, so starting a new indicator
-	/// stops the old loop on its next frame.
+	/// Each blink loop runs until a later call stops it in ResetIndicators, so starting an
+	/// indicator, even the same one again, ends the old loop.
 	/// </summary>
 	IEnumerator IndicatorBlink(Light indicator, bool shouldTurnOn, IndicatorType type){
 		SoundManager.instance.PlayIndicatorSound (shouldTurnOn);
@@ -86,6 +86,7 @@ public class LightsController : MonoBehaviour {
 		indicator.intensity = minIntensity;
 	}
 	void ResetIndicators(){
+		StopAllCoroutines ();
 		IndicatorLeftLight.intensity = 0;
 		IndicatorRightLight.intensity = 0;
 	}

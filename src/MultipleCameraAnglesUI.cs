@@ -52,28 +52,40 @@ public class MultipleCameraAnglesUI : MonoBehaviour
 	{
 		ResetCameraButtons();
 		CameraButtonsSelected.LeftCamera.SetActive(true);
-		ConfigureCamera(m_VehicleCameraAngles.m_cameraAngles.LeftCamera.GetComponent<MyVehicleViewConfig>());
+		if (m_VehicleCameraAngles)
+		{
+			ConfigureCamera(m_VehicleCameraAngles.m_cameraAngles.LeftCamera.GetComponent<MyVehicleViewConfig>());
+		}
 	}
 
 	public void SetRightCamera()
 	{
 		ResetCameraButtons();
 		CameraButtonsSelected.RightCamera.SetActive(true);
-		ConfigureCamera(m_VehicleCameraAngles.m_cameraAngles.RightCamera.GetComponent<MyVehicleViewConfig>());
+		if (m_VehicleCameraAngles)
+		{
+			ConfigureCamera(m_VehicleCameraAngles.m_cameraAngles.RightCamera.GetComponent<MyVehicleViewConfig>());
+		}
 	}
 
 	public void SetFrontReverseCamera()
 	{
 		ResetCameraButtons();
 		CameraButtonsSelected.FrontCameraReverse.SetActive(true);
-		ConfigureCamera(m_VehicleCameraAngles.m_cameraAngles.FrontCameraReverse.GetComponent<MyVehicleViewConfig>());
+		if (m_VehicleCameraAngles)
+		{
+			ConfigureCamera(m_VehicleCameraAngles.m_cameraAngles.FrontCameraReverse.GetComponent<MyVehicleViewConfig>());
+		}
 	}
 
 	public void SetTopCamera()
 	{
 		ResetCameraButtons();
 		CameraButtonsSelected.TopCamera.SetActive(true);
-		ConfigureCamera(m_VehicleCameraAngles.m_cameraAngles.TopCamera.GetComponent<MyVehicleViewConfig>());
+		if (m_VehicleCameraAngles)
+		{
+			ConfigureCamera(m_VehicleCameraAngles.m_cameraAngles.TopCamera.GetComponent<MyVehicleViewConfig>());
+		}
 	}
 
 	public void SetFrontForwardCamera()

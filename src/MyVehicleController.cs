@@ -81,7 +81,7 @@ public class MyVehicleController : MonoBehaviour {
 	}
 
 	public void BrakeInput(bool isPressed){
-		vehicleStandardInput.target.handbrakeInput = 1;
+		vehicleStandardInput.target.handbrakeInput = isPressed ? 1 : 0;
 	}
 
 	/// <summary>

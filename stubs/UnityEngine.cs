@@ -177,6 +177,8 @@ namespace UnityEngine
 			Engine.Step (new Engine.Routine { owner = this, body = routine });
 		}
 
+		public void StopAllCoroutines () { Engine.routines.RemoveAll (r => r.owner == this); }
+
 		public void Invoke (string methodName, float time)
 		{
 			Engine.invokes.Add (new Engine.Routine { owner = this, method = methodName, wakeAt = Engine.clock + time });

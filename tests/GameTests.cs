@@ -150,6 +150,15 @@ public class GameTests
 		cameraAngles.SetBackCamera ();
 		Assert.Same (views.BackCamera.transform, Game.cameraController.target);
 		Assert.Equal (EVP.VehicleCameraController.Mode.SmoothFollow, Game.cameraController.mode);
+
+		// A vehicle with no camera angles config: each button lights up, the camera keeps its view.
+		Van.GetComponentInChildren<VehicleCameraAnglesConfig> ().gameObject.SetActive (false);
+		cameraAngles.SetLeftCamera ();
+		cameraAngles.SetRightCamera ();
+		cameraAngles.SetFrontReverseCamera ();
+		cameraAngles.SetTopCamera ();
+		Assert.True (cameraAngles.CameraButtonsSelected.TopCamera.activeSelf);
+		Assert.Same (views.BackCamera.transform, Game.cameraController.target);
 	}
 
 	[Fact]
