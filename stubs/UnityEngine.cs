@@ -157,7 +157,7 @@ namespace UnityEngine
 				Send ("Awake");
 			}
 			if (!active)
-				Engine.routines.RemoveAll (r => r.owner == this);
+				StopAllCoroutines ();
 			if (enabled)
 				Send (active ? "OnEnable" : "OnDisable");
 		}
