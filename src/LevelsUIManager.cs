@@ -466,7 +466,7 @@ public	MultipleCameraAnglesUI m_multipleCameraAngles
 		blinkPanel.EnableBlinkPanel ();
 	}
 	public void SetHealth(float current, float total){
-		float healthPercent = current / (float)total;
+		float healthPercent = current / total;
 		healthBar.fillAmount = healthPercent;
 	}
 	public void ActivateVehicleUI(bool shouldEnable){
